@@ -72,6 +72,7 @@ namespace DAG.BLL.Engine
                 string TableName = dt.Rows[i]["TABLE_NAME"].ToString();
                 // The filtered column table is fetched per table but its result is not used here.
                 getfilteredColumns(TableName);
+                _proghand(dt.Rows.Count, i + 1);
             }
         }
     }

@@ -132,6 +132,14 @@ namespace DAG.BLL.Project
             xWriter.WriteString(Logging);
             xWriter.WriteEndElement();
 
+            xWriter.WriteStartElement("ConnectionName");
+            xWriter.WriteString(ProjectName);
+            xWriter.WriteEndElement();
+
+            xWriter.WriteStartElement("ConnectionString");
+            xWriter.WriteString(buildConnnectionString(Server, Database, Username, Password));
+            xWriter.WriteEndElement();
+
             // Closes the Project root element opened above.
             xWriter.WriteEndElement();
 

@@ -29,6 +29,10 @@ namespace DAG.BLL.Utils
         /// <returns></returns>
         public static string getApplicationPath()
         {
+            if (PathRoot != null)
+            {
+                return PathRoot;
+            }
             return Application.StartupPath;
         }
 

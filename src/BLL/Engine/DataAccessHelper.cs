@@ -1,0 +1,9 @@
+namespace DAG.BLL.Engine
+{
+    /// <summary>
+    /// Helper for the generated data access code; holds nothing yet.
+    /// </summary>
+    public class DataAccessHelper
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace DAG.BLL.Engine
+{
+    /// <summary>
+    /// Creates the generated methods; holds nothing yet.
+    /// </summary>
+    public class MethodCreator
+    {
+    }
+}

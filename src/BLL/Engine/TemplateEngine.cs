@@ -1,0 +1,9 @@
+namespace DAG.BLL.Engine
+{
+    /// <summary>
+    /// Fills the code templates; holds nothing yet.
+    /// </summary>
+    public class TemplateEngine
+    {
+    }
+}

@@ -1,0 +1,35 @@
+using System;
+using System.IO;
+using DAG.BLL.Utils;
+using Xunit;
+
+namespace DAG.Tests
+{
+    public class UtilsTests
+    {
+        [Fact]
+        public void LoggerWritesOnlyInLoggingMode()
+        {
+            string log = Path.Combine(TestFolder.create(), "Data", "log.txt");
+
+            Settings.Instance.Mode = false;
+            Logger.LogError(new Exception("quiet"));
+            Assert.False(File.Exists(log));
+
+            Settings.Instance.Mode = true;
+            Logger.LogError(new Exception("loud"));
+            Settings.Instance.Mode = false;
+            Assert.Contains("loud", File.ReadAllText(log));
+        }
+
+        [Fact]
+        public void FiletoolWritesAndReads()
+        {
+            string root = TestFolder.create();
+            Filetool ft = new Filetool();
+            ft.writeFile(Path.Combine(root, "a.txt"), "some text");
+            Assert.Equal("some text", ft.readFile(Path.Combine(root, "a.txt")));
+            Assert.Equal("", ft.readFile(Path.Combine(root, "missing.txt")));
+        }
+    }
+}
