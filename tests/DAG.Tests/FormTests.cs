@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -42,6 +43,31 @@ namespace DAG.Tests
                 Assert.True(File.Exists(Path.Combine(root, "Data", "settings.dat")));
                 Assert.True(Settings.Instance.Mode);
                 Settings.Instance.Mode = false;
+            }
+        }
+    
+        [Fact]
+        public void LoadBrowseAndBuild()
+        {
+            DatabaseTests.loadSample("Orders", "Email");
+            using (Form1 form = new Form1())
+            {
+                form.Show();
+                find<ListBox>(form, "lstProjects").SelectedItem = "Shop";
+                click(form, (int)tabs.Project, "btnLoad");
+                ListBox lstTables = find<ListBox>(form, "lstTables");
+                Assert.Equal((int)tabs.Data, find<TabControl>(form, "tabControl1").SelectedIndex);
+                Assert.True(lstTables.Items.Contains("Customers"));
+                Assert.False(lstTables.Items.Contains("Orders"));
+
+                lstTables.SelectedItem = "Customers";
+                Application.DoEvents();
+                Assert.Equal(3, find<DataGridView>(form, "gridColumns").Rows.Cast<DataGridViewRow>().Count(row => !row.IsNewRow));
+
+                click(form, (int)tabs.Data, "btnBuild");
+                ProgressBar progressBuild = find<ProgressBar>(form, "progressBuild");
+                Assert.Equal(lstTables.Items.Count, progressBuild.Maximum);
+                Assert.Equal(progressBuild.Maximum, progressBuild.Value);
             }
         }
     }
