@@ -1,5 +1,6 @@
 // Stand-in for Microsoft.Practices.EnterpriseLibrary.Data, which NuGet does not serve: only the
 // members that DBUtil calls, working through the ADO.NET provider named in the configuration.
+using System;
 using System.Configuration;
 using System.Data;
 using System.Data.Common;
@@ -7,13 +8,17 @@ using System.Data.Common;
 namespace Microsoft.Practices.EnterpriseLibrary.Data
 {
     /// <summary>
-    /// Creates a Database from a connection string of the application's configuration.
+    /// Creates a Database from a connection string of the application's configuration file. The
+    /// file is read each time: under Mono, RefreshSection does not reload ConnectionStrings.
     /// </summary>
     public static class DatabaseFactory
     {
         public static Database CreateDatabase(string name)
         {
-            ConnectionStringSettings settings = ConfigurationManager.ConnectionStrings[name];
+            ExeConfigurationFileMap map = new ExeConfigurationFileMap();
+            map.ExeConfigFilename = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile;
+            ConnectionStringSettings settings = ConfigurationManager.OpenMappedExeConfiguration(map, ConfigurationUserLevel.None)
+                                                                    .ConnectionStrings.ConnectionStrings[name];
             if (settings == null)
             {
                 throw new ConfigurationErrorsException("No connection string named " + name);

@@ -16,7 +16,7 @@ namespace DAG.Tests
         /// <summary>
         /// Creates and loads a project that points at the sample, and registers its connection
         /// </summary>
-        internal static ProjectClass loadSample(string avoidTables, string avoidColumns)
+        private static ProjectClass loadSample(string avoidTables, string avoidColumns)
         {
             TestFolder.create();
             ProjectMangerBinary pm = new ProjectMangerBinary();

@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -47,13 +48,24 @@ namespace DAG.Tests
         }
     
         [Fact]
-        public void LoadBrowseAndBuild()
+        public void TestLoadBrowseAndBuild()
         {
-            DatabaseTests.loadSample("Orders", "Email");
+            TestFolder.create();
+            // A new name each run: the connection is not yet in the configuration when loaded
+            string name = "Window" + Guid.NewGuid().ToString("N");
             using (Form1 form = new Form1())
             {
                 form.Show();
-                find<ListBox>(form, "lstProjects").SelectedItem = "Shop";
+                string[,] boxes = { { "txtProjectName", name }, { "txtAvoidTables", "Orders" }, { "txtAvoidColumns", "Email" },
+                                    { "txtServer", "127.0.0.1" }, { "txtDatabase", "shop" }, { "txtUsername", "shop" }, { "txtPassword", "shop123" } };
+                for (int i = 0; i < boxes.GetLength(0); i++)
+                {
+                    find<TextBox>(form, boxes[i, 0]).Text = boxes[i, 1];
+                }
+                click(form, (int)tabs.Project, "btnTest");
+                Assert.Equal("Success", ((StatusStrip)find<Control>(form, "statusStrip1")).Items["lblStatus"].Text);
+                click(form, (int)tabs.Project, "btnCreate");
+                find<ListBox>(form, "lstProjects").SelectedItem = name;
                 click(form, (int)tabs.Project, "btnLoad");
                 ListBox lstTables = find<ListBox>(form, "lstTables");
                 Assert.Equal((int)tabs.Data, find<TabControl>(form, "tabControl1").SelectedIndex);
