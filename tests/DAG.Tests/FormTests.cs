@@ -11,7 +11,7 @@ namespace DAG.Tests
         /// <summary>
         /// Finds a control of the window by its name
         /// </summary>
-        internal static T find<T>(Form form, string name) where T : Control
+        private static T find<T>(Form form, string name) where T : Control
         {
             return (T)form.Controls.Find(name, true)[0];
         }
@@ -19,7 +19,7 @@ namespace DAG.Tests
         /// <summary>
         /// Shows a page of the window and clicks one of its buttons
         /// </summary>
-        internal static void click(Form form, int page, string button)
+        private static void click(Form form, int page, string button)
         {
             find<TabControl>(form, "tabControl1").SelectedIndex = page;
             Application.DoEvents();
