@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Data;
+using System.Data.SqlClient;
 using System.Linq;
 using DAG.BLL.Engine;
 using DAG.BLL.Project;
@@ -61,9 +62,9 @@ namespace DAG.Tests
         {
             DBUtil du = new DBUtil(loadSample("", ""));
             Assert.Equal("ProductId", du.getPrimaryKey("Products"));
-            Assert.Equal("decimal", du.getColumnType("Price"));
-            Assert.Equal("80", du.getColumnSize("Title"));
-            Assert.Equal("", du.getColumnSize("Price"));
+            Assert.Equal("decimal", du.getColumnType("Price", "Products"));
+            Assert.Equal("80", du.getColumnSize("Title", "Products"));
+            Assert.Equal("", du.getColumnSize("Price", "Products"));
         }
 
         [Fact]
@@ -78,6 +79,18 @@ namespace DAG.Tests
             Assert.Equal("@ProductId  int", pb.buildParams("Products", "select", du));
             Assert.Equal("@ProductId  int", pb.buildParams("Products", "delete", du));
             Assert.Equal("", pb.buildParams("Products", "other", du));
+
+            // The key comes last, and its name stands in Products with another type
+            du.dbExecuteNonQuery("CREATE TABLE KeyLast (Title int, ProductId varchar(10) PRIMARY KEY)");
+            try
+            {
+                Assert.Equal("@Title   int", pb.buildParams("KeyLast", "insert", du));
+                Assert.Equal("@ProductId  varchar", pb.buildParams("KeyLast", "select", du));
+            }
+            finally
+            {
+                du.dbExecuteNonQuery("DROP TABLE KeyLast");
+            }
         }
 
         [Fact]
@@ -98,6 +111,7 @@ namespace DAG.Tests
             du.dbExecuteNonQuery("DROP TABLE Scratch");
             Assert.Contains("Scratch", tables);
             Assert.DoesNotContain("Scratch", column(du.getAllTables(), "TABLE_NAME"));
+            Assert.Throws<SqlException>(() => du.dbExecuteNonQuery("DROP TABLE Scratch"));
         }
 
         [Fact]

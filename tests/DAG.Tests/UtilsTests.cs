@@ -29,7 +29,8 @@ namespace DAG.Tests
             Filetool ft = new Filetool();
             ft.writeFile(Path.Combine(root, "a.txt"), "some text");
             Assert.Equal("some text", ft.readFile(Path.Combine(root, "a.txt")));
-            Assert.Equal("", ft.readFile(Path.Combine(root, "missing.txt")));
+            Assert.Throws<FileNotFoundException>(() => ft.readFile(Path.Combine(root, "missing.txt")));
+            Assert.Throws<DirectoryNotFoundException>(() => ft.writeFile(Path.Combine(root, "missing", "a.txt"), "some text"));
         }
     }
 }

@@ -22,11 +22,11 @@ namespace DAG.BLL.Engine
             // Delete and select take only the primary key parameter, e.g. "@Id  int".
             if (type == "delete")
             {
-                returnStr.Append("@" + primarykey + "  " + du.getColumnType(primarykey));
+                returnStr.Append("@" + primarykey + "  " + du.getColumnType(primarykey, TableName));
             }
             else if (type == "select")
             {
-                returnStr.Append("@" + primarykey + "  " + du.getColumnType(primarykey));
+                returnStr.Append("@" + primarykey + "  " + du.getColumnType(primarykey, TableName));
             }
             else
             {
@@ -37,16 +37,15 @@ namespace DAG.BLL.Engine
                         // Insert skips the primary key column.
                         if ((dt.Rows[i]["Column_Name"].ToString() != primarykey))
                         {
-                            returnStr.Append("@" + dt.Rows[i]["Column_Name"].ToString());
-                            returnStr.Append("   " + dt.Rows[i]["DATA_TYPE"].ToString());
-                            returnStr.Append(paramSize(dt.Rows[i]["CHARACTER_MAXIMUM_LENGTH"].ToString()));
-                            // When the primary key is the last column, the list ends with a
-                            // trailing ",\r\n" because the separator was already written after the
-                            // previous column.
-                            if (i != dt.Rows.Count - 1)
+                            // The separator goes before each parameter but the first, so a primary
+                            // key in last place leaves no trailing ",\r\n".
+                            if (returnStr.Length != 0)
                             {
                                 returnStr.Append(",\r\n");
                             }
+                            returnStr.Append("@" + dt.Rows[i]["Column_Name"].ToString());
+                            returnStr.Append("   " + dt.Rows[i]["DATA_TYPE"].ToString());
+                            returnStr.Append(paramSize(dt.Rows[i]["CHARACTER_MAXIMUM_LENGTH"].ToString()));
                         }
                     }
                     else if (type == "update")

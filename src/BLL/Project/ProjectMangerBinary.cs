@@ -132,19 +132,23 @@ namespace DAG.BLL.Project
 
         public ProjectClass loadProject(string filePath)
         {
-            // The stream stays open if Deserialize or the cast throws.
             FileStream fileStream = new FileStream(filePath, FileMode.Open);
+            ProjectClass pc;
+            try
+            {
+                //Create an instance of the BinaryFormatter class. 
+                BinaryFormatter formatter = new BinaryFormatter();
+                //Only allow the project types to be restored from the file
+                formatter.Binder = new ProjectBinder();
 
-            //Create an instance of the BinaryFormatter class. 
-            BinaryFormatter formatter = new BinaryFormatter();
-            //Only allow the project types to be restored from the file
-            formatter.Binder = new ProjectBinder();
-
-            //Use the Deserialize method to restore the object's state from the file. 
-            ProjectClass pc = (ProjectClass)formatter.Deserialize(fileStream);
-
-            //Close the file. 
-            fileStream.Close();
+                //Use the Deserialize method to restore the object's state from the file. 
+                pc = (ProjectClass)formatter.Deserialize(fileStream);
+            }
+            finally
+            {
+                //Close the file, also when Deserialize or the cast throws. 
+                fileStream.Close();
+            }
 
             return pc;
         }

@@ -41,23 +41,22 @@ namespace DAG.BLL.Utils
         /// Returns the data type of a sql column
         /// </summary>
         /// <param name="ColumnName"></param>
+        /// <param name="TableName"></param>
         /// <returns></returns>
-        public string getColumnType(string ColumnName)
+        public string getColumnType(string ColumnName, string TableName)
         {
-            // The lookup matches by column name across every table in the database, so the first
-            // row returned wins when several tables share that column name.
             DataTable dt = new DataTable();
-            dt = dbExecute(getColoumDetails(ColumnName));
+            dt = dbExecute(getColoumDetails(ColumnName, TableName));
             // Throws when no row matches, because dbExecute returns an empty table rather than
             // null.
             return dt.Rows[0]["DATA_TYPE"].ToString();
         }
 
 
-        public string getColumnSize(string ColumnName)
+        public string getColumnSize(string ColumnName, string TableName)
         {
             DataTable dt = new DataTable();
-            dt = dbExecute(getColoumDetails(ColumnName));
+            dt = dbExecute(getColoumDetails(ColumnName, TableName));
             // Returns an empty string for types with no character length, since the DBNull value
             // converts to "".
             return dt.Rows[0]["CHARACTER_MAXIMUM_LENGTH"].ToString();
@@ -146,7 +145,7 @@ namespace DAG.BLL.Utils
             return PKColNameQuery;
         }
 
-        private string getColoumDetails(string ColumnName)
+        private string getColoumDetails(string ColumnName, string TableName)
         {
             string strSQLCommand =
             "SELECT " +
@@ -155,7 +154,8 @@ namespace DAG.BLL.Utils
             "IS_NULLABLE," +
             "CHARACTER_MAXIMUM_LENGTH " +
             "FROM information_schema.columns " +
-            "WHERE Column_Name='" + escapeSql(ColumnName) + "'";
+            "WHERE Column_Name='" + escapeSql(ColumnName) + "' " +
+            "AND Table_Name ='" + escapeSql(TableName) + "'";
             return strSQLCommand;
         }
 
@@ -220,8 +220,9 @@ namespace DAG.BLL.Utils
             }
             catch (Exception ex)
             {
-                // Failures are only logged, so callers get no sign that the statement did not run.
+                // Failures are logged, then passed on to the caller.
                 DAG.BLL.Utils.Logger.LogInfo(ex.Message + "  " + ex.StackTrace);
+                throw;
             }
         }
 
@@ -266,12 +267,15 @@ namespace DAG.BLL.Utils
             string tt = getAllTablesQuery();
             try
             {
-                // The connection and reader are not disposed if an exception is thrown after Open.
-                SqlConnection cnn = new SqlConnection(_conn);
-                cnn.Open();
-                SqlCommand cmd = new SqlCommand(tt, cnn);
-                cmd.ExecuteReader();
-                cnn.Close();
+                // The connection, and the reader with it, is closed even if an exception is thrown
+                // after Open.
+                using (SqlConnection cnn = new SqlConnection(_conn))
+                {
+                    cnn.Open();
+                    SqlCommand cmd = new SqlCommand(tt, cnn);
+                    cmd.ExecuteReader();
+                    cnn.Close();
+                }
 
                 // Returns the literal "Success" on success and the exception message otherwise, so
                 // callers compare against that string.

@@ -14,17 +14,18 @@ namespace DAG.BLL.Utils
             string tmpStr = "";
             try
             {
-                // The reader is not closed if ReadToEnd throws, because Close sits inside the try.
-                TextReader tr = new StreamReader(filePath);
-                tmpStr = tr.ReadToEnd();
-                tr.Close();
+                // The reader is closed even if ReadToEnd throws.
+                using (TextReader tr = new StreamReader(filePath))
+                {
+                    tmpStr = tr.ReadToEnd();
+                }
             }
             catch (Exception ex)
             {
+                // On any failure the error is logged, then passed on to the caller.
                 DAG.BLL.Utils.Logger.LogError(ex);
+                throw;
             }
-            // On any failure the error is logged and an empty string is returned, so callers
-            // cannot tell a failed read from an empty file.
             return tmpStr;
         }
 
@@ -33,15 +34,17 @@ namespace DAG.BLL.Utils
         {
             try
             {
-                TextWriter tw = new StreamWriter(filePath);
-                tw.Write(tmpStr);
-                tw.Close();
+                using (TextWriter tw = new StreamWriter(filePath))
+                {
+                    tw.Write(tmpStr);
+                }
             }
             catch (Exception ex)
             {
-                // Errors here go only to the console through the local LogError, not through
-                // Logger.
+                // Errors here go to the console through the local LogError, not through Logger,
+                // then on to the caller.
                 this.LogError(ex);
+                throw;
             }
         }
 

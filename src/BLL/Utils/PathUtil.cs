@@ -66,9 +66,9 @@ namespace DAG.BLL.Utils
             string path = getApplicationPath();
             if (path.Contains("bin"))
             {
-                // Every "bin" in the path is replaced, including ones inside other folder names,
-                // so C:\App\bin\Debug becomes C:\App\Data\Debug.
-                path = path.Replace("bin", "Data");
+                // Uses the same mapping as the template path, so C:\App\bin\Debug becomes
+                // C:\App\Data.
+                path = Regex.Replace(path, @"bin\\[a-z,A-Z]*", "Data", RegexOptions.IgnoreCase);
             }
             else
             {
@@ -86,7 +86,7 @@ namespace DAG.BLL.Utils
             string path = getApplicationPath();
             if (path.Contains("bin"))
             {
-                path = path.Replace("bin", "CHM");
+                path = Regex.Replace(path, @"bin\\[a-z,A-Z]*", "CHM", RegexOptions.IgnoreCase);
             }
             else
             {
