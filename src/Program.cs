@@ -32,7 +32,7 @@ namespace DAG
                           string windir= Environment.GetFolderPath(System.Environment.SpecialFolder.System);
                           // The System folder is resolved at run time so msiexec is launched from
                           // the Windows system directory regardless of where Windows is installed.
-                          ProcessStartInfo info = new ProcessStartInfo(windir+@"\msiexec.exe","/x" + tmp[1].ToString());
+                          ProcessStartInfo info = new ProcessStartInfo(windir+@"\msiexec.exe","/x" + tmp[1]);
                           Process.Start(info);
                           // No message loop has been started on this path, so Main simply returns
                           // after the uninstaller is launched.

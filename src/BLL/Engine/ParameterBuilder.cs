@@ -35,7 +35,7 @@ namespace DAG.BLL.Engine
                     if (type == "insert")
                     {
                         // Insert skips the primary key column.
-                        if ((dt.Rows[i]["Column_Name"].ToString() != primarykey))
+                        if (dt.Rows[i]["Column_Name"].ToString() != primarykey)
                         {
                             // The separator goes before each parameter but the first, so a primary
                             // key in last place leaves no trailing ",\r\n".

@@ -264,7 +264,7 @@ namespace DAG.BLL.Utils
 
         public string dbExecuteTest(string _conn)
         {
-            string tt = getAllTablesQuery();
+            string query = getAllTablesQuery();
             try
             {
                 // The connection, and the reader with it, is closed even if an exception is thrown
@@ -272,7 +272,7 @@ namespace DAG.BLL.Utils
                 using (SqlConnection cnn = new SqlConnection(_conn))
                 {
                     cnn.Open();
-                    SqlCommand cmd = new SqlCommand(tt, cnn);
+                    SqlCommand cmd = new SqlCommand(query, cnn);
                     cmd.ExecuteReader();
                     cnn.Close();
                 }
@@ -284,11 +284,11 @@ namespace DAG.BLL.Utils
             catch (System.Data.SqlClient.SqlException SqlEx)
             {
 
-                return SqlEx.Message.ToString();
+                return SqlEx.Message;
             }
             catch (Exception Ex)
             {
-                return Ex.Message.ToString();
+                return Ex.Message;
             }
 
         }
