@@ -52,7 +52,7 @@ namespace DAG
 
         private void btnTest_Click(object sender, EventArgs e)
         {
-            string result = new DBUtil().dbExecuteTest(pm.buildConnnectionString(txtServer.Text, txtDatabase.Text,
+            string result = new DBUtil().dbExecuteTest(pm.buildConnectionString(txtServer.Text, txtDatabase.Text,
                                                                                   txtUsername.Text, txtPassword.Text));
             setStatus(result, result == "Success" ? stattype.Status : stattype.Error);
         }

@@ -37,8 +37,8 @@ namespace DAG.Tests
         {
             ProjectMangerBinary pm = new ProjectMangerBinary();
             DBUtil du = new DBUtil();
-            Assert.Equal("Success", du.dbExecuteTest(pm.buildConnnectionString("127.0.0.1", "shop", "shop", "shop123")));
-            Assert.Contains("Login failed for user 'shop'.", du.dbExecuteTest(pm.buildConnnectionString("127.0.0.1", "shop", "shop", "wrong")));
+            Assert.Equal("Success", du.dbExecuteTest(pm.buildConnectionString("127.0.0.1", "shop", "shop", "shop123")));
+            Assert.Contains("Login failed for user 'shop'.", du.dbExecuteTest(pm.buildConnectionString("127.0.0.1", "shop", "shop", "wrong")));
         }
 
         [Fact]

@@ -20,7 +20,7 @@ namespace DAG.Tests
             Assert.Equal("/tmp/out", pc.ProjectOutputPath);
             Assert.Equal("True", pc.Logging);
             Assert.Equal("Shop", pc.ConnectionName);
-            Assert.Equal(pm.buildConnnectionString("127.0.0.1", "shop", "shop", "secret"), pc.ConnectionString);
+            Assert.Equal(pm.buildConnectionString("127.0.0.1", "shop", "shop", "secret"), pc.ConnectionString);
         }
 
         [Fact]

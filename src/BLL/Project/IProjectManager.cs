@@ -34,7 +34,7 @@ namespace DAG.BLL.Project
         /// </summary>
         string getValue(string filePath, string tagName);
 
-        string buildConnnectionString(string Server, string Database, string Username, string Password);
+        string buildConnectionString(string Server, string Database, string Username, string Password);
 
         /// <summary>
         /// The file path must match the implementation's format, .xml or .prj.

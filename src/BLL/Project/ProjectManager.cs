@@ -69,7 +69,7 @@ namespace DAG.BLL.Project
             return pc;
         }
 
-        public string buildConnnectionString(string Server, string Database, string Username, string Password)
+        public string buildConnectionString(string Server, string Database, string Username, string Password)
         {
             StringBuilder sbConnString = new StringBuilder();
             sbConnString.Append("Data Source=");
@@ -137,7 +137,7 @@ namespace DAG.BLL.Project
             xWriter.WriteEndElement();
 
             xWriter.WriteStartElement("ConnectionString");
-            xWriter.WriteString(buildConnnectionString(Server, Database, Username, Password));
+            xWriter.WriteString(buildConnectionString(Server, Database, Username, Password));
             xWriter.WriteEndElement();
 
             // Closes the Project root element opened above.

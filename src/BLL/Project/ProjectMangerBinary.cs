@@ -47,7 +47,7 @@ namespace DAG.BLL.Project
             pc.ConnectionName = ProjectName;
             // The password is kept in both Password and the connection string, in the serialized
             // file.
-            pc.ConnectionString = buildConnnectionString(Server, Database, Username, Password);
+            pc.ConnectionString = buildConnectionString(Server, Database, Username, Password);
             pc.Logging = Logging;
 
             // FileMode.Create overwrites an existing project of the same name; the stream is left
@@ -73,7 +73,7 @@ namespace DAG.BLL.Project
         /// <param name="Username"></param>
         /// <param name="Password"></param>
         /// <returns></returns>
-        public string buildConnnectionString(string Server, string Database, string Username, string Password)
+        public string buildConnectionString(string Server, string Database, string Username, string Password)
         {
             StringBuilder sbConnString = new StringBuilder();
             sbConnString.Append("Data Source=");

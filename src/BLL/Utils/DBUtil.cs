@@ -46,7 +46,7 @@ namespace DAG.BLL.Utils
         public string getColumnType(string ColumnName, string TableName)
         {
             DataTable dt = new DataTable();
-            dt = dbExecute(getColoumDetails(ColumnName, TableName));
+            dt = dbExecute(getColumnDetails(ColumnName, TableName));
             // Throws when no row matches, because dbExecute returns an empty table rather than
             // null.
             return dt.Rows[0]["DATA_TYPE"].ToString();
@@ -56,7 +56,7 @@ namespace DAG.BLL.Utils
         public string getColumnSize(string ColumnName, string TableName)
         {
             DataTable dt = new DataTable();
-            dt = dbExecute(getColoumDetails(ColumnName, TableName));
+            dt = dbExecute(getColumnDetails(ColumnName, TableName));
             // Returns an empty string for types with no character length, since the DBNull value
             // converts to "".
             return dt.Rows[0]["CHARACTER_MAXIMUM_LENGTH"].ToString();
@@ -70,7 +70,7 @@ namespace DAG.BLL.Utils
         public string getPrimaryKey(string TableName)
         {
             DataTable dt = new DataTable();
-            dt = dbExecute(getPriamryKeyQuery(TableName));
+            dt = dbExecute(getPrimaryKeyQuery(TableName));
             // Throws for a table without a primary key; for a composite key only the first
             // returned column is used.
             return dt.Rows[0]["name"].ToString();
@@ -131,7 +131,7 @@ namespace DAG.BLL.Utils
             return value.Replace("'", "''");
         }
 
-        private string getPriamryKeyQuery(string TableName)
+        private string getPrimaryKeyQuery(string TableName)
         {
             string PKColNameQuery =
                     "select c.name from sysindexes i " +
@@ -145,7 +145,7 @@ namespace DAG.BLL.Utils
             return PKColNameQuery;
         }
 
-        private string getColoumDetails(string ColumnName, string TableName)
+        private string getColumnDetails(string ColumnName, string TableName)
         {
             string strSQLCommand =
             "SELECT " +
